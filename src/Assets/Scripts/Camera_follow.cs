@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Camera_follow : MonoBehaviour
+{
+    public GameObject player;
+    // Update is called once per frame
+    void Update()
+    {
+        transform.position = new Vector3(player.transform.position.x, player.transform.position.y, -10);
+    }
+}

@@ -75,7 +75,7 @@ namespace UnityEngine
 			foreach (var c in components) c.gameObject = this;
 		}
 		public bool CompareTag(string t) => tag == t;
-		public static GameObject[] FindGameObjectsWithTag(string t) => [.. Engine.scene.Where(g => g.tag == t)];
+		public static GameObject[] FindGameObjectsWithTag(string t) => [.. Engine.scene.Where(g => g.CompareTag(t))];
 		public static GameObject FindGameObjectWithTag(string t) => FindGameObjectsWithTag(t).FirstOrDefault();
 	}
 	public class MonoBehaviour : Component

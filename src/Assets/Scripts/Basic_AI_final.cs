@@ -24,7 +24,7 @@ public class Basic_AI_final : MonoBehaviour
         SendMessage("Shoot", (Vector2)target.transform.position);
     }
     void ChangeMovement(){
-        direction = new Vector2((float)Random.Range(-1, 2), (float)Random.Range(-1, 2));
+        direction = new Vector2(Random.Range(-1, 2), Random.Range(-1, 2));
         direction.Normalize();
     }
 }
